@@ -1,0 +1,95 @@
+using System;
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+
+[Serializable]
+public class musteriAl : MonoBehaviour
+{
+        public float sure;
+        public GameObject musteriKafa;
+        public Texture[] kafaTexture;
+        public GameObject ok;
+        public GameObject[] hedef;
+        public Transform hedefTrans;
+        public bool mesafeOlc;
+        public float mesafe;
+        public float time;
+        [NonSerialized]
+        public static bool musteriAlindi;
+        public TextMesh timeYazi1;
+        public TextMesh timeYazi2;
+        [NonSerialized]
+        public static float money;
+        public TextMesh moneyYazi1;
+        public TextMesh moneyYazi2;
+        public GameObject paraPrefab;
+        public GameObject aracMusteri;
+        public int a;
+        public int b;
+        public int e;
+        public AudioClip[] ciglik;
+        public AudioClip[] ses;
+        public GameObject[] yuruyenMusteri;
+        public GameObject[] arabaIciKizlar;
+        public GameObject bekleyenMusteri;
+        public bool musterAc;
+        public GameObject icObjePos;
+        public bool sk;
+        public Animator korku;
+        public float saniye;
+        public bool kontrol;
+        public bool seskontrol;
+        public int musNo;
+        public musteriAl()
+        {
+            sure = (float) 2;
+            saniye = (float) 5;
+        }
+
+        static musteriAl()
+        {
+        }
+
+        public virtual void Start()
+        {
+            // Statics outlive Retry's scene reload, so money and the pickup flag are cleared here.
+            money = (int) 0;
+            musteriAlindi = false;
+        }
+
+        public virtual IEnumerator sesCal()
+        {
+            // sk is cleared 3 s of scaled time after this starts.
+            yield return  new WaitForSeconds((float) 1.5);
+            // Integer Random.Range excludes the max, giving 4 to 6, so ses needs at least 7 clips.
+            int rndm2 = UnityEngine.Random.Range(4, 7);
+            audio.PlayOneShot(ses[rndm2]);
+            yield return  new WaitForSeconds((float) 1.5);
+            sk = false;
+        }
+
+        public virtual void OnTriggerExit(Collider nesne)
+        {
+            if (((((Component) nesne).gameObject.tag) == "hedef") || (((((Component) nesne).gameObject.tag) == "musteri")))
+            {
+                // Leaving a hedef or musteri trigger sets sure to 3, not the default 2.
+                sure = (float) 3;
+                seskontrol = false;
+            }
+            if ((((Component) nesne).gameObject.tag) == "zemin")
+            {
+                // Leaving the ground restores the full 5 seconds.
+                saniye = (float) 5;
+            }
+        }
+
+        public virtual IEnumerator kafaKapat()
+        {
+            yield return  new WaitForSeconds((float) 1);
+            musteriKafa.gameObject.SetActive(false);
+        }
+
+}

@@ -1,0 +1,25 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+
+[Serializable]
+public class musteriOldur : MonoBehaviour
+{
+        public GameObject kan;
+        public GameObject musteri;
+        public musteriOldur()
+        {
+        }
+
+        public virtual void OnTriggerEnter(Collider nesne)
+        {
+            if ((((Component) nesne).gameObject.tag) == "Player")
+            {
+                // Spawns kan at this trigger's pose, then hides musteri by deactivating it rather
+                // than destroying it.
+                Instantiate(kan, transform.position, transform.rotation);
+                musteri.gameObject.SetActive(false);
+            }
+        }
+
+}
