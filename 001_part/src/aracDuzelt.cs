@@ -15,8 +15,8 @@ public class aracDuzelt : MonoBehaviour
 
         public virtual void OnTriggerStay(Collider nesne)
         {
-            // saniye is not restored in this class, so once below zero the reset repeats on every
-            // stay callback while contact lasts.
+            // Once below zero the reset repeats on every stay callback while contact lasts;
+            // OnTriggerExit restores saniye when contact ends.
             if ((((Component) nesne).gameObject.tag) == "zemin")
             {
                     saniye -= (float) Time.deltaTime;
@@ -43,6 +43,15 @@ public class aracDuzelt : MonoBehaviour
                                 araba.gameObject.transform.rotation = (Quaternion) rotationZ;
                         }
                     }
+            }
+        }
+
+        public virtual void OnTriggerExit(Collider nesne)
+        {
+            if ((((Component) nesne).gameObject.tag) == "zemin")
+            {
+                // Leaving the ground restores the full 5 seconds.
+                saniye = (float) 5;
             }
         }
 

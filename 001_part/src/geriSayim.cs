@@ -65,6 +65,30 @@ public class geriSayim : MonoBehaviour
             AdMob.displayInterstital();
         }
 
+        /// <summary>
+        /// Counts the round down once the intro is over; at zero Finish starts once, and reklamAc
+        /// going false marks that the end-of-round ad has come.
+        /// </summary>
+        public virtual void Update()
+        {
+            if (animasyonBitir && reklamAc)
+            {
+                sure -= (float) Time.deltaTime;
+                if ((sure <= 0))
+                {
+                    sure = (float) 0;
+                    reklamAc = false;
+                    StartCoroutine_Auto(Finish());
+                }
+                sureYazi.text = string.Format("{0:0.}",(float) sure).ToString();
+                sureYazi2.text = string.Format("{0:0.}",(float) sure).ToString();
+                if ((sure < 10))
+                {
+                    Son10Saniye.SetActive(true);
+                }
+            }
+        }
+
         public virtual IEnumerator Start()
         {
             // Only these two scene names map to a best-score key.

@@ -71,6 +71,55 @@ public class musteriAl : MonoBehaviour
             sk = false;
         }
 
+        public virtual void Update()
+        {
+            if (musteriAlindi)
+            {
+                ok.transform.LookAt(hedefTrans.position);
+            }
+        }
+
+        /// <summary>
+        /// sure seconds in a waiting passenger's trigger take them aboard and draw a destination;
+        /// sure seconds in that destination's trigger deliver them, paying the distance as the fare.
+        /// </summary>
+        public virtual void OnTriggerStay(Collider nesne)
+        {
+            if (((((Component) nesne).gameObject.tag) == "musteri") && !musteriAlindi)
+            {
+                sure -= (float) Time.deltaTime;
+                if ((sure < 0))
+                {
+                    musteriAlindi = true;
+                    b = UnityEngine.Random.Range(0, hedef.Length);
+                    hedef[b].SetActive(true);
+                    hedefTrans = hedef[b].transform;
+                    mesafe = Vector3.Distance(transform.position, hedefTrans.position);
+                    ok.SetActive(true);
+                    musteriKafa.SetActive(true);
+                    sk = true;
+                    StartCoroutine_Auto(sesCal());
+                    sure = (float) 2;
+                }
+            }
+            if (((((Component) nesne).gameObject.tag) == "hedef") && musteriAlindi)
+            {
+                sure -= (float) Time.deltaTime;
+                if ((sure < 0))
+                {
+                    money += mesafe;
+                    moneyYazi1.text = string.Format("{0:0.}",(float) money).ToString();
+                    moneyYazi2.text = string.Format("{0:0.}",(float) money).ToString();
+                    musteriAlindi = false;
+                    musteriControl.musteriYarat = true;
+                    hedef[b].SetActive(false);
+                    ok.SetActive(false);
+                    StartCoroutine_Auto(kafaKapat());
+                    sure = (float) 2;
+                }
+            }
+        }
+
         public virtual void OnTriggerExit(Collider nesne)
         {
             if (((((Component) nesne).gameObject.tag) == "hedef") || (((((Component) nesne).gameObject.tag) == "musteri")))

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+// Disabled on the car by arabayaBin when the boarding passenger's door closes.
+public class musteriOnay : MonoBehaviour {
+}
