@@ -126,6 +126,9 @@ public class SehirTestleri : Sahne
 			Assert.NotEqual (1, Math.Abs (Araba.rotation.w), 3);
 			Engine.Run (0.3f);
 			Assert.Equal (1, Math.Abs (Araba.rotation.w), 3);
+			Araba.eulerAngles = new Vector3 (0, 30, 0);
+			Engine.Frame ();
+			Assert.Equal (30, Araba.eulerAngles.y, 1);
 			zemin.transform.position = new Vector3 (0, -10, 0);
 			Engine.Frame ();
 		}

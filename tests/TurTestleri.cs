@@ -46,7 +46,7 @@ public class TurTestleri : Sahne
 		g.gameObject.SendMessage ("Resume");
 		Assert.True (g.OyunButtonlar.activeSelf && g.arabaSesler.activeSelf);
 		Assert.False (g.PauseButtonlar.activeSelf);
-		Assert.Equal (0.1f, Time.timeScale);
+		Assert.Equal (1, Time.timeScale);
 		Assert.Null (g.p.text);
 
 		g.gameObject.SendMessage ("geriSayimButton");

@@ -15,8 +15,8 @@ public class aracDuzelt : MonoBehaviour
 
         public virtual void OnTriggerStay(Collider nesne)
         {
-            // Once below zero the reset repeats on every stay callback while contact lasts;
-            // OnTriggerExit restores saniye when contact ends.
+            // After each reset the full 5 seconds start again, and OnTriggerExit restores them
+            // when contact ends.
             if ((((Component) nesne).gameObject.tag) == "zemin")
             {
                     saniye -= (float) Time.deltaTime;
@@ -42,6 +42,7 @@ public class aracDuzelt : MonoBehaviour
                                 rotationZ.z = (float) z;
                                 araba.gameObject.transform.rotation = (Quaternion) rotationZ;
                         }
+                        saniye = (float) 5;
                     }
             }
         }

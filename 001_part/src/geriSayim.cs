@@ -163,7 +163,7 @@ public class geriSayim : MonoBehaviour
         public virtual IEnumerator Resume()
         {
             // After the intro, play resumes through a short slowed countdown; otherwise the
-            // interface returns at 0.1 speed with no countdown.
+            // interface returns at normal speed with no countdown.
             if (animasyonBitir)
             {
                 Time.timeScale = (float) 0.1;
@@ -194,7 +194,7 @@ public class geriSayim : MonoBehaviour
                 guiCamera.SetActive(true);
                 mapCamera.SetActive(true);
                 PauseButtonlar.SetActive(false);
-                Time.timeScale = (float) 0.1;
+                Time.timeScale = (float) 1;
             }
         }
 
