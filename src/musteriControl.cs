@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Spawns random passengers up to maxMusteriSayisi, recording their indices, then removes them one
