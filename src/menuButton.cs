@@ -16,9 +16,6 @@ public class menuButton : MonoBehaviour
         public TextMesh HS2;
         public TextMesh BD2;
         public TextMesh BM2;
-        public menuButton()
-        {
-        }
 
         public virtual void like()
         {

@@ -47,10 +47,6 @@ public class musteriAl : MonoBehaviour
             saniye = (float) 5;
         }
 
-        static musteriAl()
-        {
-        }
-
         public virtual void Start()
         {
             // Statics outlive Retry's scene reload, so money and the pickup flag are cleared here.

@@ -16,9 +16,6 @@ public class musteriControl : MonoBehaviour
         [NonSerialized]
         public static bool musteriYarat;
         public bool musterSil;
-        public musteriControl()
-        {
-        }
 
         public virtual void Start()
         {

@@ -6,9 +6,6 @@ public class musteriOldur : MonoBehaviour
 {
         public GameObject kan;
         public GameObject musteri;
-        public musteriOldur()
-        {
-        }
 
         public virtual void OnTriggerEnter(Collider nesne)
         {

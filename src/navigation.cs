@@ -5,9 +5,6 @@ using UnityEngine;
 public class navigation : MonoBehaviour
 {
         public GameObject hedef;
-        public navigation()
-        {
-        }
 
         /// <summary>
         /// Keeps the marker over hedef in x and z at a fixed height, turning only to match hedef's
