@@ -16,31 +16,22 @@ public class aracDuzelt : MonoBehaviour
         {
             // After each reset the full 5 seconds start again, and OnTriggerExit restores them
             // when contact ends.
-            if ((((Component) nesne).gameObject.tag) == "zemin")
+            if (nesne.gameObject.tag == "zemin")
             {
-                    saniye -= (float) Time.deltaTime;
+                    saniye -= Time.deltaTime;
                     if ((saniye < 0))
                     {
-                        {
-                                int x = 0;
-                                Quaternion rotationX = araba.gameObject.transform.rotation;
-                                rotationX.x = (float) x;
-                                araba.gameObject.transform.rotation = (Quaternion) rotationX;
-                        }
-                        {
-                                int y = (int) 0;
-                                Quaternion rotationY = araba.gameObject.transform.rotation;
-                                rotationY.y = (float) y;
-                                araba.gameObject.transform.rotation = (Quaternion) rotationY;
-                        }
-                        {
-                                // With x, y and z all zero only w remains, which is the identity
-                                // rotation, so heading is cleared along with pitch and roll.
-                                int z = 0;
-                                Quaternion rotationZ = araba.gameObject.transform.rotation;
-                                rotationZ.z = (float) z;
-                                araba.gameObject.transform.rotation = (Quaternion) rotationZ;
-                        }
+                        Quaternion rotationX = araba.gameObject.transform.rotation;
+                        rotationX.x = 0;
+                        araba.gameObject.transform.rotation = rotationX;
+                        Quaternion rotationY = araba.gameObject.transform.rotation;
+                        rotationY.y = 0;
+                        araba.gameObject.transform.rotation = rotationY;
+                        // With x, y and z all zero only w remains, which is the identity
+                        // rotation, so heading is cleared along with pitch and roll.
+                        Quaternion rotationZ = araba.gameObject.transform.rotation;
+                        rotationZ.z = 0;
+                        araba.gameObject.transform.rotation = rotationZ;
                         saniye = (float) 5;
                     }
             }
@@ -48,7 +39,7 @@ public class aracDuzelt : MonoBehaviour
 
         public virtual void OnTriggerExit(Collider nesne)
         {
-            if ((((Component) nesne).gameObject.tag) == "zemin")
+            if (nesne.gameObject.tag == "zemin")
             {
                 // Leaving the ground restores the full 5 seconds.
                 saniye = (float) 5;

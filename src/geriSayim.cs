@@ -44,11 +44,11 @@ public class geriSayim : MonoBehaviour
         {
             if ((musteriAl.money) > (PlayerPrefs.GetFloat(bm)))
             {
-                PlayerPrefs.SetFloat(bm, (float) musteriAl.money);
+                PlayerPrefs.SetFloat(bm, musteriAl.money);
             }
             // "{0:0.}" rounds to a whole number, e.g. 1234.6 shows "1235".
-            finalMoney.text = string.Format("{0:0.}",(float) musteriAl.money).ToString();
-            finalMoneyBest.text = string.Format("{0:0.}",(float) PlayerPrefs.GetFloat(bm)).ToString();
+            finalMoney.text = string.Format("{0:0.}", musteriAl.money);
+            finalMoneyBest.text = string.Format("{0:0.}", PlayerPrefs.GetFloat(bm));
             // Half speed also stretches the scaled 0.3 s wait to about 0.6 real seconds.
             Time.timeScale = (float) 0.5;
             yield return  new WaitForSeconds((float) 0.3);
@@ -71,15 +71,15 @@ public class geriSayim : MonoBehaviour
         {
             if (animasyonBitir && reklamAc)
             {
-                sure -= (float) Time.deltaTime;
+                sure -= Time.deltaTime;
                 if ((sure <= 0))
                 {
                     sure = (float) 0;
                     reklamAc = false;
                     StartCoroutine_Auto(Finish());
                 }
-                sureYazi.text = string.Format("{0:0.}",(float) sure).ToString();
-                sureYazi2.text = string.Format("{0:0.}",(float) sure).ToString();
+                sureYazi.text = string.Format("{0:0.}", sure);
+                sureYazi2.text = string.Format("{0:0.}", sure);
                 if ((sure < 10))
                 {
                     Son10Saniye.SetActive(true);
@@ -103,7 +103,7 @@ public class geriSayim : MonoBehaviour
             // Lets the intro play out; if geriSayimButton already skipped it, animasyonBitir is
             // true and the countdown is not started twice.
             yield return  new WaitForSeconds((float) 23);
-            if (!((bool) (animasyonBitir)))
+            if (!animasyonBitir)
             {
                 StartCoroutine_Auto(geriSayimBaslat());
                 animasyonBitir = true;
@@ -125,7 +125,7 @@ public class geriSayim : MonoBehaviour
             arabaCamera.gameObject.SetActive(true);
             guiCamera.SetActive(true);
             mapCamera.SetActive(true);
-            p.text = (System.String.Empty);
+            p.text = System.String.Empty;
             yield return  new WaitForSeconds((float) 0.1);
             p.text = "3";
             audio.PlayOneShot(ses2);
@@ -142,8 +142,8 @@ public class geriSayim : MonoBehaviour
             Time.timeScale = (float) 1;
             yield return  new WaitForSeconds((float) 1);
             p.text = System.String.Empty;
-            // -1 is SleepTimeout.NeverSleep, keeping the screen on during play.
-            Screen.sleepTimeout = (int) -1;
+            // Keeps the screen on during play.
+            Screen.sleepTimeout = SleepTimeout.NeverSleep;
         }
 
         public virtual void Pause()

@@ -59,10 +59,10 @@ public class menuButton : MonoBehaviour
             // bm1 and bm2 are written by geriSayim.Finish.
             HS1.text = (PlayerPrefs.GetFloat("hs1")).ToString();
             BD1.text = (PlayerPrefs.GetFloat("bd1")).ToString();
-            BM1.text = string.Format("{0:0.}",(float) PlayerPrefs.GetFloat("bm1")).ToString();
+            BM1.text = string.Format("{0:0.}", PlayerPrefs.GetFloat("bm1"));
             HS2.text = (PlayerPrefs.GetFloat("hs2")).ToString();
             BD2.text = (PlayerPrefs.GetFloat("bd2")).ToString();
-            BM2.text = string.Format("{0:0.}",(float) PlayerPrefs.GetFloat("bm2")).ToString();
+            BM2.text = string.Format("{0:0.}", PlayerPrefs.GetFloat("bm2"));
         }
 
         public virtual void Update()
@@ -81,7 +81,7 @@ public class menuButton : MonoBehaviour
                 var ray = Camera.main.ScreenPointToRay(Input.mousePosition);
                 // Casts from Camera.main through the pointer; only a hit tagged Start loads the
                 // level.
-                if (Physics.Raycast(ray, out hit) && (((Component) hit.collider).gameObject.tag) == "Start")
+                if (Physics.Raycast(ray, out hit) && hit.collider.gameObject.tag == "Start")
                 {
                     // sahne is set only by level1 or level2.
                     Application.LoadLevel(sahne);

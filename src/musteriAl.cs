@@ -79,9 +79,9 @@ public class musteriAl : MonoBehaviour
         /// </summary>
         public virtual void OnTriggerStay(Collider nesne)
         {
-            if (((((Component) nesne).gameObject.tag) == "musteri") && !musteriAlindi)
+            if (nesne.gameObject.tag == "musteri" && !musteriAlindi)
             {
-                sure -= (float) Time.deltaTime;
+                sure -= Time.deltaTime;
                 if ((sure < 0))
                 {
                     musteriAlindi = true;
@@ -96,14 +96,14 @@ public class musteriAl : MonoBehaviour
                     sure = (float) 2;
                 }
             }
-            if (((((Component) nesne).gameObject.tag) == "hedef") && musteriAlindi)
+            if (nesne.gameObject.tag == "hedef" && musteriAlindi)
             {
-                sure -= (float) Time.deltaTime;
+                sure -= Time.deltaTime;
                 if ((sure < 0))
                 {
                     money += mesafe;
-                    moneyYazi1.text = string.Format("{0:0.}",(float) money).ToString();
-                    moneyYazi2.text = string.Format("{0:0.}",(float) money).ToString();
+                    moneyYazi1.text = string.Format("{0:0.}", money);
+                    moneyYazi2.text = string.Format("{0:0.}", money);
                     musteriAlindi = false;
                     musteriControl.musteriYarat = true;
                     hedef[b].SetActive(false);
@@ -116,13 +116,13 @@ public class musteriAl : MonoBehaviour
 
         public virtual void OnTriggerExit(Collider nesne)
         {
-            if (((((Component) nesne).gameObject.tag) == "hedef") || (((((Component) nesne).gameObject.tag) == "musteri")))
+            if (nesne.gameObject.tag == "hedef" || nesne.gameObject.tag == "musteri")
             {
                 // Leaving a hedef or musteri trigger sets sure to 3, not the default 2.
                 sure = (float) 3;
                 seskontrol = false;
             }
-            if ((((Component) nesne).gameObject.tag) == "zemin")
+            if (nesne.gameObject.tag == "zemin")
             {
                 // Leaving the ground restores the full 5 seconds.
                 saniye = (float) 5;

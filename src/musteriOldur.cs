@@ -9,7 +9,7 @@ public class musteriOldur : MonoBehaviour
 
         public virtual void OnTriggerEnter(Collider nesne)
         {
-            if ((((Component) nesne).gameObject.tag) == "Player")
+            if (nesne.gameObject.tag == "Player")
             {
                 // Spawns kan at this trigger's pose, then hides musteri by deactivating it rather
                 // than destroying it.

@@ -19,6 +19,11 @@ namespace UnityEngine
 		public static int width = 800, height = 480;
 	}
 
+	public static class SleepTimeout
+	{
+		public const int NeverSleep = -1;
+	}
+
 	public static class Application
 	{
 		public static string loadedLevelName;
